@@ -1,0 +1,8 @@
+// Stand-in for the mobile ads plugin's AdSize, which is not on these machines: no job calls the ad
+// interfaces, so it only has to compile.
+namespace GoogleMobileAds.Api
+{
+    public class AdSize
+    {
+    }
+}
