@@ -12,7 +12,7 @@ namespace UnityEngine {
 		public bool activeSelf { get; private set; } = true;
 
 		// Itself and all its parents active
-		public bool activeInHierarchy {
+		internal bool activeInHierarchy {
 			get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
