@@ -368,6 +368,10 @@ public class ControlPrincipal : MonoBehaviour {
 					}
 				}
 			}catch (FileNotFoundException){
+			}catch (XmlException){
+				// An unreadable file is kept as it is rather than replaced by an empty list.
+				escribirXMLLevel = false;
+				throw;
 			}
 		}
 		

@@ -251,7 +251,7 @@ public class ControlPrinMenu : MonoBehaviour {
 					//Cargar la ultima escena que se ha desbloqueado
 					if( nodeList.Count > scenesCont )
 					{
-						level.setLevelNameToLoad("scene"+( nodeList.Count - 1) );
+						level.setLevelNameToLoad("scene"+( nodeList.Count - 1).ToString("00") );
 					}
 					else
 					{
@@ -515,9 +515,9 @@ public class fondoMenuMov : MonoBehaviour {
 				}
 					
 			}
-			
-			control = false;
 		}
+		
+		control = false;
 	}
 	
 	void OnMouseDown()
