@@ -20,7 +20,7 @@ public class Comportamiento : MonoBehaviour {
 		//Cargar sonidos ON/OFF
 		XmlDocument doc = new XmlDocument();
 		string path = Application.persistentDataPath + "/sounds.xml";
-		string textMusica = string.Empty;
+		string textSonidos = string.Empty;
 		// playSounds starts false, so no feedback sounds play if sounds.xml is missing or its
 		// value is not exactly "On".
 		if(LeerSoundsXML()) {		
@@ -28,18 +28,18 @@ public class Comportamiento : MonoBehaviour {
 			doc.Load(path);
 		
 			// Coger la lista de nodos del fichero XML
-			XmlNodeList musicList = doc.GetElementsByTagName("sounds");
+			XmlNodeList soundsList = doc.GetElementsByTagName("sounds");
 
 			// Comprobar que hay nodos
-			if(musicList.Count > 0)
+			if(soundsList.Count > 0)
 			{
-				XmlNodeList nodeList = musicList[0].ChildNodes;	
+				XmlNodeList nodeList = soundsList[0].ChildNodes;	
 			
 				//Leer el texto del nodo
-				textMusica = nodeList[0].InnerText;
+				textSonidos = nodeList[0].InnerText;
 				
 				//Controlar si los sonidos estan activados
-				if(textMusica == "On")
+				if(textSonidos == "On")
 				{
 					playSounds = true;
 				}else

@@ -96,11 +96,11 @@ public class ConfIdiomaButton : MonoBehaviour {
 		string path = Application.persistentDataPath + "/language.xml";
 		
 		//Crear el nodo principal
-		XmlElement lvlElement = doc.CreateElement("language");
-		lvlElement.InnerText = language;
+		XmlElement languageElement = doc.CreateElement("language");
+		languageElement.InnerText = language;
 		
 		//Añadir el nodo al documento
-		doc.AppendChild(lvlElement);	
+		doc.AppendChild(languageElement);	
 		
 		//Escribir el XML en el fichero
 		doc.Save(path);

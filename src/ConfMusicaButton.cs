@@ -89,19 +89,18 @@ public class ConfMusicaButton : MonoBehaviour {
 	
 	//Escrbir en el xml el boton musica
 		
-	void writeXmlMusic(string language)
+	void writeXmlMusic(string state)
 	{
-		// The whole file is replaced with a single "music" root. The parameter holds "On" or
-		// "Off", whatever its name suggests.
+		// The whole file is replaced with a single "music" root holding "On" or "Off".
 		XmlDocument doc = new XmlDocument();
 		string path = Application.persistentDataPath + "/music.xml";
 		
 		//Crear el nodo principal
-		XmlElement lvlElement = doc.CreateElement("music");
-		lvlElement.InnerText = language;
+		XmlElement musicElement = doc.CreateElement("music");
+		musicElement.InnerText = state;
 		
 		//Añadir el nodo al documento
-		doc.AppendChild(lvlElement);	
+		doc.AppendChild(musicElement);	
 		
 		//Escribir el XML en el fichero
 		doc.Save(path);

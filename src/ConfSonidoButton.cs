@@ -19,28 +19,28 @@ public class ConfSonidoButton : MonoBehaviour {
 		
 		XmlDocument doc = new XmlDocument();
 		string path = Application.persistentDataPath + "/sounds.xml";
-		string textMusica = string.Empty;
+		string textSonidos = string.Empty;
 		if(File.Exists(Application.persistentDataPath + "/sounds.xml"))
 		{
 			//Cargar el xml
 			doc.Load(path);
 		
 			// Coger la lista de nodos del fichero XML
-			XmlNodeList musicList = doc.GetElementsByTagName("sounds");
+			XmlNodeList soundsList = doc.GetElementsByTagName("sounds");
 
 			// Comprobar que hay nodos
-			if(musicList.Count > 0)
+			if(soundsList.Count > 0)
 			{
-				XmlNodeList nodeList = musicList[0].ChildNodes;	
+				XmlNodeList nodeList = soundsList[0].ChildNodes;	
 			
 				//Leer el texto del nodo
-				textMusica = nodeList[0].InnerText;
+				textSonidos = nodeList[0].InnerText;
 				
 				//Referencia al sprite 
 				SpriteRenderer renderer = gameObject.GetComponent<SpriteRenderer>();
 				
 				//Controlar el estado de los sonidos
-				if(textMusica == "On")
+				if(textSonidos == "On")
 				{
 				
 					//Cambiar la imagen del boton
@@ -73,14 +73,14 @@ public class ConfSonidoButton : MonoBehaviour {
 		if(renderer.sprite.name == "confMusicaBOff")
 		{
 			//Para boton sonidos a Off
-			writeXmlMusic("Off");
+			writeXmlSounds("Off");
 
 			
 		}
 		else
 		{
 			//Para boton sonidos a On
-			writeXmlMusic("On");	
+			writeXmlSounds("On");	
 			
 
 		}
@@ -89,17 +89,17 @@ public class ConfSonidoButton : MonoBehaviour {
 	
 	//Escrbir en el xml el boton sonidos
 		
-	void writeXmlMusic(string language)
+	void writeXmlSounds(string state)
 	{
 		XmlDocument doc = new XmlDocument();
 		string path = Application.persistentDataPath + "/sounds.xml";
 		
 		//Crear el nodo principal
-		XmlElement lvlElement = doc.CreateElement("sounds");
-		lvlElement.InnerText = language;
+		XmlElement soundsElement = doc.CreateElement("sounds");
+		soundsElement.InnerText = state;
 		
 		//Añadir el nodo al documento
-		doc.AppendChild(lvlElement);	
+		doc.AppendChild(soundsElement);	
 		
 		//Escribir el XML en el fichero
 		doc.Save(path);

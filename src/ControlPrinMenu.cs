@@ -73,12 +73,12 @@ public class ControlPrinMenu : MonoBehaviour {
 		// element, so only a missing file is replaced with the English default.
 		if(!LeerLanguageXML()) {
 			//Crear el nodo principal
-			XmlElement lvlElement = doc.CreateElement("language");
-			lvlElement.InnerText = "En";
+			XmlElement languageElement = doc.CreateElement("language");
+			languageElement.InnerText = "En";
 			textLanguage = "En";
 			
 			//Añadir el nodo al documento
-			doc.AppendChild(lvlElement);	
+			doc.AppendChild(languageElement);	
 			
 			//Escribir el XML en el fichero
 			doc.Save(path);
@@ -132,12 +132,12 @@ public class ControlPrinMenu : MonoBehaviour {
 		// either case overwrites the file with "On".
 		if(!LeerMusicXML()) {
 			//Crear el nodo principal
-			XmlElement lvlElement = doc3.CreateElement("music");
-			lvlElement.InnerText = "On";
+			XmlElement musicElement = doc3.CreateElement("music");
+			musicElement.InnerText = "On";
 			textMusica = "On";
 			
 			//Añadir el nodo al documento
-			doc3.AppendChild(lvlElement);	
+			doc3.AppendChild(musicElement);	
 			
 			//Escribir el XML en el fichero
 			doc3.Save(path3);
@@ -158,12 +158,12 @@ public class ControlPrinMenu : MonoBehaviour {
 		// for example by Comportamiento and ConfSonidoButton.
 		if(!LeerSoundsXML()) {
 			//Crear el nodo principal
-			XmlElement lvlElement = doc4.CreateElement("sounds");
-			lvlElement.InnerText = "On";
+			XmlElement soundsElement = doc4.CreateElement("sounds");
+			soundsElement.InnerText = "On";
 			textSonidos = "On";
 			
 			//Añadir el nodo al documento
-			doc4.AppendChild(lvlElement);	
+			doc4.AppendChild(soundsElement);	
 			
 			//Escribir el XML en el fichero
 			doc4.Save(path4);
@@ -277,12 +277,12 @@ public class ControlPrinMenu : MonoBehaviour {
 			xmlDoc.Load(path);
 		
 			// Coger la lista de nodos del fichero XML
-			XmlNodeList levelList = xmlDoc.GetElementsByTagName("music");
+			XmlNodeList musicList = xmlDoc.GetElementsByTagName("music");
 
 			// Comprobar que hay nodos
-			if(levelList.Count > 0)
+			if(musicList.Count > 0)
 			{
-				XmlNodeList nodeList = levelList[0].ChildNodes;	
+				XmlNodeList nodeList = musicList[0].ChildNodes;	
 			
 				//Leer el texto del nodo
 				text = nodeList[0].InnerText;
@@ -317,10 +317,10 @@ public class ControlPrinMenu : MonoBehaviour {
 			xmlDoc.Load(path);
 		
 			// Coger la lista de nodos del fichero XML
-			XmlNodeList levelList = xmlDoc.GetElementsByTagName("sounds");
+			XmlNodeList soundsList = xmlDoc.GetElementsByTagName("sounds");
 
 			// Comprobar que hay nodos
-			if(levelList.Count > 0)
+			if(soundsList.Count > 0)
 			{
 				return true;
 			}

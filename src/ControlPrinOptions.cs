@@ -111,12 +111,12 @@ public class ControlPrinOptions : MonoBehaviour {
 		if(!LeerMusicXML())
 		{
 			//Crear el nodo principal
-			XmlElement lvlElement = doc.CreateElement("music");
-			lvlElement.InnerText = "On";
+			XmlElement musicElement = doc.CreateElement("music");
+			musicElement.InnerText = "On";
 			textMusica = "On";
 			
 			//Añadir el nodo al documento
-			doc.AppendChild(lvlElement);	
+			doc.AppendChild(musicElement);	
 			
 			//Escribir el XML en el fichero
 			doc.Save(path);
@@ -136,12 +136,12 @@ public class ControlPrinOptions : MonoBehaviour {
 			xmlDoc.Load(path);
 		
 			// Coger la lista de nodos del fichero XML
-			XmlNodeList levelList = xmlDoc.GetElementsByTagName("music");
+			XmlNodeList musicList = xmlDoc.GetElementsByTagName("music");
 
 			// Comprobar que hay nodos
-			if(levelList.Count > 0)
+			if(musicList.Count > 0)
 			{
-				XmlNodeList nodeList = levelList[0].ChildNodes;	
+				XmlNodeList nodeList = musicList[0].ChildNodes;	
 			
 				//Leer el texto del nodo
 				text = nodeList[0].InnerText;
