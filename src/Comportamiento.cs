@@ -57,10 +57,6 @@ public class Comportamiento : MonoBehaviour {
 	//Metodo para comprobar que hay xml creado
 	private bool LeerSoundsXML()
 	{
-		XmlDocument xmlDoc = new XmlDocument();
-		string path = Application.persistentDataPath + "/sounds.xml";
-		string text = string.Empty;
-		
 		if(File.Exists(Application.persistentDataPath + "/sounds.xml"))
 		{
 			return true;

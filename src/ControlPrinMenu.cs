@@ -68,14 +68,12 @@ public class ControlPrinMenu : MonoBehaviour {
 		
 		XmlDocument doc = new XmlDocument();
 		string path = Application.persistentDataPath + "/language.xml";
-		string textLanguage = string.Empty;
 		// LeerLanguageXML returns true whenever the file exists, even if it has no "language"
 		// element, so only a missing file is replaced with the English default.
 		if(!LeerLanguageXML()) {
 			//Crear el nodo principal
 			XmlElement languageElement = doc.CreateElement("language");
 			languageElement.InnerText = "En";
-			textLanguage = "En";
 			
 			//Añadir el nodo al documento
 			doc.AppendChild(languageElement);	
@@ -127,14 +125,12 @@ public class ControlPrinMenu : MonoBehaviour {
 		
 		XmlDocument doc3 = new XmlDocument();
 		string path3 = Application.persistentDataPath + "/music.xml";
-		string textMusica = string.Empty;
 		// LeerMusicXML returns false when the file is missing or has no "music" element, and
 		// either case overwrites the file with "On".
 		if(!LeerMusicXML()) {
 			//Crear el nodo principal
 			XmlElement musicElement = doc3.CreateElement("music");
 			musicElement.InnerText = "On";
-			textMusica = "On";
 			
 			//Añadir el nodo al documento
 			doc3.AppendChild(musicElement);	
@@ -153,14 +149,12 @@ public class ControlPrinMenu : MonoBehaviour {
 		
 		XmlDocument doc4 = new XmlDocument();
 		string path4 = Application.persistentDataPath + "/sounds.xml";
-		string textSonidos = string.Empty;
 		// LeerSoundsXML only checks that a "sounds" element exists. Its value is read elsewhere,
 		// for example by Comportamiento and ConfSonidoButton.
 		if(!LeerSoundsXML()) {
 			//Crear el nodo principal
 			XmlElement soundsElement = doc4.CreateElement("sounds");
 			soundsElement.InnerText = "On";
-			textSonidos = "On";
 			
 			//Añadir el nodo al documento
 			doc4.AppendChild(soundsElement);	
@@ -309,7 +303,6 @@ public class ControlPrinMenu : MonoBehaviour {
 	{
 		XmlDocument xmlDoc = new XmlDocument();
 		string path = Application.persistentDataPath + "/sounds.xml";
-		string text = string.Empty;
 		
 		if(File.Exists(Application.persistentDataPath + "/sounds.xml"))
 		{

@@ -104,7 +104,6 @@ public class ControlPrinOptions : MonoBehaviour {
 		
 		XmlDocument doc = new XmlDocument();
 		string path = Application.persistentDataPath + "/music.xml";
-		string textMusica = string.Empty;
 		// This runs every frame. Unlike the main menu version, LeerMusicXML here also stops the
 		// music when the value is anything other than "On", so toggling the option takes effect
 		// right away.
@@ -113,7 +112,6 @@ public class ControlPrinOptions : MonoBehaviour {
 			//Crear el nodo principal
 			XmlElement musicElement = doc.CreateElement("music");
 			musicElement.InnerText = "On";
-			textMusica = "On";
 			
 			//Añadir el nodo al documento
 			doc.AppendChild(musicElement);	

@@ -363,8 +363,7 @@ public class ControlPrincipal : MonoBehaviour {
 					XmlNodeList childNodes = xmlNodes [0].ChildNodes;
 					xmlChilds = new string[childNodes.Count];
 					for (int i = 0; i <childNodes.Count; i++) {
-						string loopText = childNodes[i].InnerText;
-						xmlChilds[i] = loopText;
+						xmlChilds[i] = childNodes[i].InnerText;
 					}
 				}
 			}catch (FileNotFoundException){
@@ -378,7 +377,7 @@ public class ControlPrincipal : MonoBehaviour {
 		if (escribirXMLLevel) {
 			string sceneStr = Application.loadedLevelName;
 			// Takes the digits after the second 'e' in the scene name as the level number, e.g.
-			// "level12" gives 12.
+			// "scene12" gives 12.
 			string[] sceneSplit = sceneStr.Split ('e');
 			char[] sceneNumberChar = sceneSplit[2].ToCharArray ();
 			  
